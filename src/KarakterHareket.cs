@@ -96,6 +96,10 @@ public class KarakterHareket : MonoBehaviour
         {
             Ziplama();
         }
+        if (karakter.oyun)
+        {
+            cachedTransform.Translate(Speed * Time.deltaTime, 0f, 0f);
+        }
         
 
         // While timeScale is 0 Update still runs, so these taps are what resume play. Panel 1
@@ -152,10 +156,9 @@ public class KarakterHareket : MonoBehaviour
                 baslamaYazi3.SetActive(false);
                 karakter.oyun = true;
                 Time.timeScale = 1;
-                // Writing 2 here overwrites whatever milestone was just stored: after the 15000
-                // screen sets 1 it becomes 2, which skips the 50000 screen, and after later
-                // screens set 3 or 4 it drops back to 2, so the 100000 screen can show again.
-                PlayerPrefs.SetInt("hikaye", 2);
+                // The milestone was stored when the screen opened, so closing it only ends the
+                // story state.
+                kontrol = 3;
             }
             foreach (Touch dokun in Input.touches)
             {
@@ -164,7 +167,7 @@ public class KarakterHareket : MonoBehaviour
                     baslamaYazi3.SetActive(false);
                     karakter.oyun = true;
                     Time.timeScale = 1;
-                    PlayerPrefs.SetInt("hikaye", 2);
+                    kontrol = 3;
                 }
             }
         }
@@ -606,7 +609,7 @@ public class KarakterHareket : MonoBehaviour
             if (gziplama > 999)
             {
                 PlayGamesPlatform.Instance.Events.IncrementEvent(
-                    "EVENT_HAPPYJUMPER_ID",
+                    GPGSIds.event_jump_1000_times,
                     1
                 );
                 gziplama = 0;

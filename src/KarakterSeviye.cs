@@ -118,7 +118,7 @@ public class KarakterSeviye : MonoBehaviour
            player.meyve=0;
            PlayerPrefs.SetInt("Meyve",player.meyve);
            // A progress of 100 reports the achievement as complete; the result is ignored.
-           Social.ReportProgress("ACHIEVEMENT_ID_PLACEHOLDER",100.0,(bool success)=>{});
+           Social.ReportProgress(GPGSIds.achievement_skip_level,100.0,(bool success)=>{});
            player.levelText.text="Seviye : "+ Mathf.FloorToInt(player.seviye);
        }
    }

@@ -336,7 +336,7 @@ public class Market : MonoBehaviour
 
                             // Reported only on the first upgrade (level 1→2) of each item. The
                             // callback ignores success, so the purchase stands either way.
-                            Social.ReportProgress("YOUR_ACHIEVEMENT_ID", 100.0f, (bool success) => {
+                            Social.ReportProgress(GPGSIds.achievement_shopping, 100.0f, (bool success) => {
                             });
 
                             // Runs after the saves, so the bars and text show the new level and
@@ -422,7 +422,7 @@ public class Market : MonoBehaviour
                         if (para >= 500)
                         {
                             para -= 500;
-                            Social.ReportProgress("YOUR_ACHIEVEMENT_ID", 100.0f, (bool success) => {
+                            Social.ReportProgress(GPGSIds.achievement_shopping, 100.0f, (bool success) => {
                             });
                             PlayerPrefs.SetInt("Para", para);
                             x2ParaSeviye = 2;
@@ -513,7 +513,7 @@ public class Market : MonoBehaviour
                         if (para >= 500)
                         {
                             para -= 500;
-                            Social.ReportProgress("YOUR_ACHIEVEMENT_ID", 100.0f, (bool success) => {
+                            Social.ReportProgress(GPGSIds.achievement_shopping, 100.0f, (bool success) => {
                             });
                             PlayerPrefs.SetInt("Para", para);
                             ucanHaliSeviye = 2;

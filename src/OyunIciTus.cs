@@ -28,6 +28,8 @@ public class OyunIciTus : MonoBehaviour
         {
             case 0: // Yeniden başlat
                 baslaSesci.PlayOneShot(baslaSes,1);
+                // timeScale survives a scene load, so a restart from the pause menu resets it first.
+                Time.timeScale = 1;
                 UnityEngine.SceneManagement.SceneManager.LoadScene(UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
             break;
 
