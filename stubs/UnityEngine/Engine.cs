@@ -111,7 +111,7 @@ namespace UnityEngine
     }
 
     public enum KeyCode { A, S, W }
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Ended }
 
     public struct Touch
     {

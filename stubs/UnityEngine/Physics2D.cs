@@ -33,7 +33,6 @@ namespace UnityEngine
     public class Collision2D
     {
         public GameObject gameObject;
-        public Collider2D collider;
     }
 
     public static class Physics2D
@@ -85,7 +84,7 @@ namespace UnityEngine
             foreach (var (self, other) in new[] { (c.a, c.b), (c.b, c.a) })
                 foreach (var m in self.gameObject.components.OfType<MonoBehaviour>().ToList())
                     if (c.trigger) Engine.Call(m, "OnTrigger" + when + "2D", other);
-                    else Engine.Call(m, "OnCollision" + when + "2D", new Collision2D { gameObject = other.gameObject, collider = other });
+                    else Engine.Call(m, "OnCollision" + when + "2D", new Collision2D { gameObject = other.gameObject });
         }
     }
 }
