@@ -93,7 +93,7 @@ public class KarakterSeviye : MonoBehaviour
             PlayerPrefs.SetInt("GerekliMeyve",170);
             break;
             case 18:
-            PlayerPrefs.SetInt("seviyeEtkisi",90);
+            PlayerPrefs.SetInt("seviyeEtkisi",95);
             PlayerPrefs.SetInt("GerekliMeyve",180);
             break;
             case 19:

@@ -119,7 +119,7 @@ public class Menu : MonoBehaviour {
 						baslamaSiyah.SetActive(false);
 						// Basla2 waits with WaitForSeconds, which uses scaled time, so timeScale
 						// must be back to 1 first or the run would never start. Setting kontrol to
-						// 3 stops later taps from starting it again.
+						// 3 stops later taps, in this frame too, from starting it again.
 						Time.timeScale=1;
 						StartCoroutine("Basla2");
 						kontrol=3;
@@ -127,7 +127,7 @@ public class Menu : MonoBehaviour {
             }
             foreach (Touch t in Input.touches)
             {
-                if (t.phase == TouchPhase.Began)
+                if (t.phase == TouchPhase.Began && kontrol == 1)
                 {
 					baslamaSiyah.SetActive(false);
 					Time.timeScale=1;
