@@ -55,7 +55,7 @@ public class SesKontrol : MonoBehaviour
         sec = Random.Range(0,5);
         bacSes1.PlayOneShot(bacSes[sec],1);
         // Update counts this down and starts the next random track once it drops below 0.
-        wait = Mathf.Min(bacSes[sec].length);
+        wait = bacSes[sec].length;
         check = true;
     }
 }

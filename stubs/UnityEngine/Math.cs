@@ -2,7 +2,6 @@
 // scripts call, written plainly. Not the Unity engine.
 using System;
 using System.Globalization;
-using System.Linq;
 
 namespace UnityEngine
 {
@@ -44,7 +43,6 @@ namespace UnityEngine
     public static class Mathf
     {
         public static int FloorToInt(float f) => (int)Math.Floor(f);
-        public static float Min(params float[] values) => values.Min();
     }
 
     public static class Random
