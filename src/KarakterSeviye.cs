@@ -119,7 +119,7 @@ public class KarakterSeviye : MonoBehaviour
            PlayerPrefs.SetInt("Meyve",player.meyve);
            // A progress of 100 reports the achievement as complete; the result is ignored.
            Social.ReportProgress(GPGSIds.achievement_skip_level,100.0,(bool success)=>{});
-           player.levelText.text="Seviye : "+ Mathf.FloorToInt(player.seviye);
+           player.levelText.text="Seviye : "+ player.seviye;
        }
    }
 }
